@@ -258,10 +258,10 @@ outputFile.Close();
 }
 save1selected = true;
 //generating
-generating = new Thread(generate);
+generating = new Thread(generate) { IsBackground = true };
 // The worker is created once here but only started when the player first presses Go on the
 // random-map screen. Interrupting a thread that has not been started just leaves a pending
-// interrupt on it.
+// interrupt on it. As a background thread it ends with the process.
 generating.Interrupt();
 base.Initialize();
 }
@@ -403,21 +403,9 @@ ThreadRun = false;
 }
 }
 }
-/// <summary>
-/// Aborting the worker lets the process end, since the generator loop never returns on its own. Any
-/// failure from Abort is swallowed so shutdown carries on.
-/// </summary>
 protected override void OnExiting(Object sender, EventArgs args)
 {
 base.OnExiting(sender, args);
-try
-{
-generating.Abort();
-}
-catch
-{
-
-}
 }
 protected override void Update(GameTime gameTime)
 {
@@ -438,7 +426,6 @@ if (_elapsed_time>=1000)
 // Escape quits only from the menu. In game it opens pause instead.
 if(input.JustPressed(Keys.Escape) && menu)
 {
-generating.Abort();
 this.Exit();
 }
 input.Update();
@@ -972,8 +959,7 @@ if(input.MouseRectScreen.Intersects(BackRect) && input.LeftMousePressed())tutori
 //Nää toimii menu muodossa
 if (input.MouseRectScreen.Intersects(ExitMenuRect) && input.LeftMousePressed()
 && !campaing && !tutorial && !options && !RandomMapMenu) {
-    generating.Abort();
-    this.Exit();
+        this.Exit();
 
 }
 }
@@ -1062,7 +1048,6 @@ showinfo = true;
 if (showinfo && input.JustPressed(Keys.Space)) showinfo = false;
 if (input.MouseRectScreen.Intersects(ExitRect) && input.LeftMousePressed() && !showinfo)
 {
-generating.Abort();
 this.Exit();
 }
 }
