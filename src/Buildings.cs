@@ -401,10 +401,10 @@ namespace deadbuild
                 if (MousePos.X > 39) MousePos.X = 39;
                 if (MousePos.Y > 39) MousePos.Y = 39;
 
-                // Placement needs at least one tile of margin on every side, 32..1248 px. This
-                // keeps the 2x2 check at X+1 and Y+1 inside the maps.
-                if (whatbuilding != 0 && input.MouseWorldPosition.X >= 32 && input.MouseWorldPosition.X <= 1248 &&
-                                         input.MouseWorldPosition.Y >= 32 && input.MouseWorldPosition.Y <= 1248)
+                // Placement needs at least one tile of margin on every side, 32 to below 1248 px.
+                // This keeps the 2x2 check at X+1 and Y+1 inside the maps.
+                if (whatbuilding != 0 && input.MouseWorldPosition.X >= 32 && input.MouseWorldPosition.X < 1248 &&
+                                         input.MouseWorldPosition.Y >= 32 && input.MouseWorldPosition.Y < 1248)
                 {
                     // Resources are only checked here and are charged on the click below. A failed
                     // check also hides the placement preview.

@@ -69,9 +69,9 @@ namespace deadbuild
             elossa = false;
             if (side == 1)
             {
-                // Tower shots get the Ignite research's true damage on top.
-                if (shooter == 2 && buildings.TrueDamRes) damage += 2.5f;
                 monster[target].hp -= Hit(monster[target].armor);
+                // Tower shots get the Ignite research's true damage on top, past any armour.
+                if (shooter == 2 && buildings.TrueDamRes) monster[target].hp -= 2.5f;
                 if (shooter == 1 && monster[target].hp <= 0) Game1.herokills++;
                 // Fire splashes on every other live monster near the hit.
                 if (type == 1)

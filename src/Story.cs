@@ -131,17 +131,17 @@ namespace deadbuild
                 j++;
                 aika = gameTime;
             }
-            // When a line is complete, typing moves to the next line. After the last line, i stays
-            // at maxmsg and j is held one short of full length, so the last line shows its last
-            // character only through the skip key.
+            // When a line is complete, it is shown whole and typing moves to the next line. After
+            // the last line, i stays at maxmsg and j at its full length.
             if (j >= message[i].Length)
             {
+                drawmsg[i] = message[i];
                 i++;
                 j = 0;
                 if (i > maxmsg)
                 {
                     i--;
-                    j = message[i].Length-1;
+                    j = message[i].Length;
                 }
                 drawmsg[i] = message[i].Remove(j);
 
@@ -156,7 +156,7 @@ namespace deadbuild
                 if (i > maxmsg)
                 {
                     i--;
-                    j = message[i].Length - 1;
+                    j = message[i].Length;
                 }
                 drawmsg[i] = message[i].Remove(j);
 

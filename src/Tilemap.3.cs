@@ -36,8 +36,8 @@ namespace deadbuild
             nofog = false;
             addtime = false;
             once99 = false;
-            // Assumes all three wave grids are at least 30 by 30; a smaller grid throws here.
-            for (int a = 0; a < 30; a++)
+            // Clears all 100 nights of the three wave grids.
+            for (int a = 0; a < 100; a++)
             {
                 for (int b = 0; b < 30; b++)
                 {

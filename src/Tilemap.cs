@@ -666,9 +666,8 @@ namespace deadbuild
                 }
             }
 
-            // Level 5 also loses when building 5 is destroyed. This check does not test Victory
-            // first.
-            if (level == 5 && !buildings.elossa[5])
+            // Level 5 also loses when building 5 is destroyed.
+            if (level == 5 && !buildings.elossa[5] && !Defeat && !Victory)
             {
                 Defeat = true;
                 if (Game1.soundeffects) Game1.Defeat_s.Play(Game1.volume_s, 0, 0);
@@ -686,16 +685,16 @@ namespace deadbuild
             }
 
             // Screen corners for a 1024x768 view are mapped into world space through the inverted
-            // camera matrix, then divided by 15.
+            // camera matrix, then divided by 16, the world pixels per minimap pixel.
             Matrix inverseTransformationMatrix = Matrix.Invert(cam.get_transformation());
             LU = Vector2.Transform(new Vector2(0, 0), inverseTransformationMatrix);
             LD = Vector2.Transform(new Vector2(0, 768), inverseTransformationMatrix);
             RU = Vector2.Transform(new Vector2(1024, 0), inverseTransformationMatrix);
             RD = Vector2.Transform(new Vector2(1024, 768), inverseTransformationMatrix);
-            LU = LU / 15;
-            LD = LD / 15;
-            RU = RU / 15;
-            RD = RD / 15;
+            LU = LU / 16;
+            LD = LD / 16;
+            RU = RU / 16;
+            RD = RD / 16;
             
             
             #region ## level99
