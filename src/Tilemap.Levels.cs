@@ -125,7 +125,7 @@ namespace deadbuild
             WaveMsg[1] = "The last night!\nHold the Headquarters.";
             Resources(150, 150, 150, 0);
             Objective1 = "Survive 5 nights";
-            Objective2 = "Find the crystal path: a road from the\ncrystal mine to the Headquarters";
+            Objective2 = "Find the crystal path: road the mine to the HQ";
             Objective3 = "Keep your Headquarters";
         }
 
