@@ -125,8 +125,8 @@ Rectangle save1, save2, save1_del, save2_del;
 public static bool Save = false;
 
 Thread generating;
-bool MapReady;
-bool ThreadRun;
+volatile bool MapReady;
+volatile bool ThreadRun;
 bool RandomMapMenu;
 
 //Heroes score
@@ -258,10 +258,10 @@ outputFile.Close();
 }
 save1selected = true;
 //generating
-generating = new Thread(generate) { IsBackground = true };
+generating = new Thread(generate);
 // The worker is created once here but only started when the player first presses Go on the
 // random-map screen. Interrupting a thread that has not been started just leaves a pending
-// interrupt on it. As a background thread it ends with the process.
+// interrupt on it.
 generating.Interrupt();
 base.Initialize();
 }
@@ -390,7 +390,9 @@ public void generate()
 {
 // This loop runs for the whole life of the process and polls ThreadRun. Setting ThreadRun true on
 // the game thread asks for one new 480-size noise map. The loop clears ThreadRun itself once the
-// map is built, and Update then picks up the result through MapReady.
+// map is built, and Update then picks up the result through MapReady. As a background thread it
+// ends with the process.
+Thread.CurrentThread.IsBackground = true;
 while (true)
 {
 if (ThreadRun)
