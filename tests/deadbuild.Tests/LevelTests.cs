@@ -146,5 +146,22 @@ namespace deadbuild.Tests
             for (int i = 1; i <= 3; i++) Assert.Equal(Game1.color, w.villager[i].color);
             Game1.lockcamera = false;
         }
+        [Fact]
+        public void VillagerSentToATreeBringsWoodHome()
+        {
+            World w = Load(1);
+            float wood = Game1.wood;
+            Vector2 tree = Vector2.Zero;
+            float best = 1e9f;
+            for (int i = 0; i < Game1.NatureLkm; i++)
+            {
+                float d = (w.nature.Pos[i] - w.villager[1].Position / 32).Length();
+                if (w.nature.id[i] >= 1 && w.nature.id[i] <= 9 && d < best) { best = d; tree = w.nature.Pos[i] * 32; }
+            }
+            w.villager[1].Target = tree;
+            w.villager[1].move = true;
+            for (int f = 0; f < 6000 && Game1.wood <= wood; f++) w.Step(10 + f / 60f);
+            Assert.True(Game1.wood > wood);
+        }
     }
 }
