@@ -961,7 +961,7 @@ if(input.MouseRectScreen.Intersects(BackRect) && input.LeftMousePressed())tutori
 //Nää toimii menu muodossa
 if (input.MouseRectScreen.Intersects(ExitMenuRect) && input.LeftMousePressed()
 && !campaing && !tutorial && !options && !RandomMapMenu) {
-        this.Exit();
+    this.Exit();
 
 }
 }
