@@ -299,8 +299,6 @@ namespace deadbuild
             for (int y = 3; y < 27; y++)
                 for (int c = 0; c < column; c++)
                     if (c < (y < 8 ? 19 : y < 23 ? 17 : 18) || c > (y < 15 ? 19 : 18)) bg[y, c] = 14;
-            hqX = 18;
-            hqY = 30;
             buildings.MakeBuilding(18, new Vector2(18 * 32, 30 * 32), true, false, Color.Gray);
             Vector2 hero = new Vector2(19 * 32, 2 * 32);
             villager[Game1.VillagerLkm].MakeVillager(heroid, hero, hero, false, astar[Game1.VillagerLkm]);
@@ -312,7 +310,7 @@ namespace deadbuild
             SpawnPosition1 = new Vector2(38 * 32, 33 * 32);
             FinalTarget = new Vector2(18 * 32, 32 * 32);
             Road(38, 33, 18, 32);
-            for (int d = Days; d >= 1; d--) Wave[d, 1] = 3;
+            Add(Wave, 1, 3, 0);
             for (int x = 22; x < 34; x += 2)
             {
                 Obj(nature, x, 27, 1 + x % 5);
