@@ -14,7 +14,7 @@ namespace deadbuild
     {
         public bool elossa;
         public Vector2 Position;
-        int type, target, shooter, side, effect, level;
+        int type, target, shooter, side, level;
         float damage, armorpen, speed, rot;
 
         public Kudit()
@@ -30,7 +30,6 @@ namespace deadbuild
             this.speed = speed;
             this.shooter = shooter;
             this.side = side;
-            this.effect = effect;
             this.level = level;
             Position = start;
             rot = (float)Math.Atan2(targetPos.Y - start.Y, targetPos.X - start.X);
