@@ -19,6 +19,7 @@ namespace deadbuild
             DayTime = day;
             NightTime = night;
             ResetTime = 0;
+            Game1.lockcamera = false;
             WaveMsg = new string[100];
             for (int r = 0; r < row; r++)
                 for (int c = 0; c < column; c++)

@@ -764,7 +764,7 @@ namespace deadbuild
                 int howmuchVillager=0;
                 for (int i=0; i<100; i++)
                 {
-                    if (villager[i].id == 1) howmuchVillager++;
+                    if (villager[i].id == 1 && villager[i].elossa) howmuchVillager++;
                 }
 
                 if (howmuchVillager >= 6)

@@ -5,9 +5,9 @@ namespace deadbuild.Tests
 {
     public class LevelTests
     {
-        static World Load(int level)
+        static World Load(int level, World w = null)
         {
-            World w = new World();
+            if (w == null) w = new World(); else w.Reset();
             Game1.level = level;
             if (level == 1) w.tilemap.Level1(w.nature, w.buildings, w.villager, w.astar, w.critter, w.gameTime, w.Rand);
             if (level == 2) w.tilemap.Level2(w.nature, w.buildings, w.villager, w.astar, w.critter, w.gameTime, w.Rand);
@@ -144,7 +144,23 @@ namespace deadbuild.Tests
             Assert.True(w.tilemap.Objective1_b);
             Assert.Equal(Game1.color, w.buildings.color[0]);
             for (int i = 1; i <= 3; i++) Assert.Equal(Game1.color, w.villager[i].color);
-            Game1.lockcamera = false;
+        }
+
+        [Fact]
+        public void MapAfterTheTutorialIsNotCameraLocked()
+        {
+            Load(99);
+            Load(1);
+            Assert.False(Game1.lockcamera);
+        }
+
+        [Fact]
+        public void TutorialAfterABiggerVillageCountsOnlyItsOwnVillagers()
+        {
+            World w = Load(6);
+            Load(99, w);
+            w.Step(11);
+            Assert.False(w.tilemap.Objective2_b);
         }
         [Fact]
         public void VillagerSentToATreeBringsWoodHome()

@@ -41,6 +41,14 @@ namespace deadbuild.Tests
             for (int i = 0; i < 200; i++) kudit[i] = new Kudit();
             for (int i = 0; i < 20; i++) critter[i] = new Critter();
             for (int i = 0; i < 1500; i++) particleEngine[i] = new ParticleEngine();
+            Reset();
+        }
+
+        /// <summary>
+        /// The slots reset as Game1 resets them before a map.
+        /// </summary>
+        public void Reset()
+        {
             for (int i = 0; i < 100; i++) { villager[i].Reset(); monster[i].Reset(); }
             for (int i = 0; i < 200; i++) kudit[i].Reset();
             nature.Reset();
