@@ -149,7 +149,7 @@ namespace deadbuild
                 Move(speed, tilemap);
 
             // A target that changes from outside forces a full restart on this frame. The give-up
-            // path sets reset itself, after swapping TargetX/TargetY to pixel values.
+            // path sets reset itself, after swapping TargetX/TargetY to its fallback tile.
             if (TargetX != TargetX2 || TargetY != TargetY2)
             {
                 reset = true;
@@ -287,20 +287,19 @@ namespace deadbuild
                     if (NodeH[i] < min)
                     {
                         min = NodeH[i];
-                        TargetX = NodeX[i] * 32;
-                        TargetY = NodeY[i] * 32;
+                        TargetX = NodeX[i];
+                        TargetY = NodeY[i];
                     }
                     
                 }
                 if (TargetX == 0 && TargetY == 0)
                 {
-                    TargetX = (int)PlayerX2;
-                    TargetY = (int)PlayerY2;
+                    TargetX = (int)PlayerX2 / 32;
+                    TargetY = (int)PlayerY2 / 32;
                 }
                 // Once more than 800 nodes are recorded, the search stops and retargets to the
-                // recorded tile with the smallest H. That tile's column and row are multiplied by
-                // 32, so the target is now in pixels, not tiles. If none is found, it falls back
-                // to the unit's own pixel position.
+                // recorded tile with the smallest H. If none is found, it falls back to the tile
+                // under the unit.
                 id = 800;
                 reset = true;
             }
@@ -323,14 +322,14 @@ namespace deadbuild
                             if (NodeH[j] < min)
                             {
                                 min = NodeH[j];
-                                TargetX = NodeX[j] * 32;
-                                TargetY = NodeY[j] * 32;
+                                TargetX = NodeX[j];
+                                TargetY = NodeY[j];
                             }
                         }
                         if (TargetX == 0 && TargetY == 0)
                         {
-                            TargetX = (int)PlayerX2;
-                            TargetY = (int)PlayerY2;
+                            TargetX = (int)PlayerX2 / 32;
+                            TargetY = (int)PlayerY2 / 32;
                         }
                     }
                 }

@@ -286,8 +286,7 @@ namespace deadbuild
               }
 
             // Over budget: the search gives up and retargets to the explored tile with the
-            // smallest H, converted to pixels (tile * 32), so the caller can head for the nearest
-            // reachable spot.
+            // smallest H, so the caller can head for the nearest reachable spot.
             if (id > tilelkm)
             {
                 pathnotfound = true;
@@ -296,16 +295,16 @@ namespace deadbuild
                     if (NodeH[i] < min)
                     {
                         min = NodeH[i];
-                        TargetX = NodeX[i] * 32;
-                        TargetY = NodeY[i] * 32;
+                        TargetX = NodeX[i];
+                        TargetY = NodeY[i];
                     }
                 }
-                // A fallback of (0,0) is treated as nothing found, and the current pixel position
-                // becomes the target.
+                // A fallback of (0,0) is treated as nothing found, and the tile under the current
+                // position becomes the target.
                 if (TargetX == 0 && TargetY == 0)
                 {
-                    TargetX = (int)(PlayerX2);
-                    TargetY = (int)(PlayerY2);
+                    TargetX = (int)PlayerX2 / 32;
+                    TargetY = (int)PlayerY2 / 32;
                 }
 
                 id = tilelkm;
@@ -338,14 +337,14 @@ namespace deadbuild
                             if (NodeH[j] < min)
                             {
                                 min = NodeH[j];
-                                TargetX = NodeX[j] * 32;
-                                TargetY = NodeY[j] * 32;
+                                TargetX = NodeX[j];
+                                TargetY = NodeY[j];
                             }
                         }
                         if (TargetX == 0 && TargetY == 0)
                         {
-                            TargetX = (int)(PlayerX2);
-                            TargetY = (int)(PlayerY2);
+                            TargetX = (int)PlayerX2 / 32;
+                            TargetY = (int)PlayerY2 / 32;
                         }
 
                         

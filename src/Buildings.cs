@@ -2158,7 +2158,7 @@ namespace deadbuild
                 CostRes2 = false;HpRes2 = false;LongDayRes2 = false;NoFogRes2 = false;PopRes2 = false;
                 RangeRes2 = false;Tools2Res2 = false;ToolsRes2 = false;TrainRes2 = false;TrueDamRes2 = false;
                 CostResMouse = false;HpResMouse = false;LongDayResMouse = false;NoFogResMouse = false;PopResMouse = false;
-                RangeResMouse = false;Tools2ResMouse = false;ToolsResMouse = false;TrainResMouse = false;TrueDamRes = false;
+                RangeResMouse = false;Tools2ResMouse = false;ToolsResMouse = false;TrainResMouse = false;TrueDamResMouse = false;
 
                 rally[i] = false;
                 TilePos[i] = Vector2.Zero;

@@ -57,12 +57,12 @@ namespace deadbuild
                 // Target is passed in tiles; passing true for monster gives critters the larger
                 // search budget and the monster snapping logic.
                 astar.Update((int)(TilePosition.X), (int)(TilePosition.Y), (int)(Position.X),(int)(Position.Y), (int)(Target.X / 32), (int)(Target.Y / 32), speed, true,tilemap,true,false);
-                // When the search gave up, the nearest reachable tile it chose (in pixels) becomes
-                // the new wander target.
+                // When the search gave up, the nearest reachable tile it chose becomes the new
+                // wander target, in pixels.
                 if (astar.pathnotfound)
                 {
-                    Target.X = astar.TargetX;
-                    Target.Y = astar.TargetY;
+                    Target.X = astar.TargetX * 32;
+                    Target.Y = astar.TargetY * 32;
                 }              
 
                 moveleft = astar.moveleft;

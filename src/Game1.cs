@@ -1281,7 +1281,7 @@ airoad[200].goal = false;
 airoad[200].reset = true;
 for (int i = 0; i < 200; i++) kudit[i].Reset();
 for (int i = 0; i < 900; i++) particleEngine[i].Reset();
-nature.Reset();
+for (int i = 0; i < 20; i++) critter[i].Reset(); nature.Reset();
 buildings.Reset();
 tilemap.Reset();
 tilemap.Level5(nature, buildings, villager, astar, critter, gameTime, Rand);
@@ -1361,9 +1361,9 @@ if (i == 99 && tilemap.night && tilemap.Days == 1 && (int)(tilemap.NightTime - t
 tilemap.Days = 0;
 }
 }
+int x = 0;
 for (int i = 0; i < 100; i++)
 {
-int x = 0;
 if (villager[i].elossa && !astar[i].goal)
 {
 x += 1;
@@ -1371,6 +1371,7 @@ x += 1;
 if (monster[i].elossa && !astar[i+100].goal)
 {
 x+=1;
+}
 }
 // The thresholds map the count of entities still searching to the per-frame pathfinding budget in
 // astarLoop. Fewer searchers allow more iterations: under 15 gives 200, 30 or more gives 50.
@@ -1380,7 +1381,6 @@ else if(x>=20 && x<25)astarLoop = 100;
 else if(x>=25 && x<30)astarLoop = 75;
 else astarLoop = 50; 
 
-}
 //Check if Villager is selected
 for (int i = 0; i < 100; i++)
 {

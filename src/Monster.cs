@@ -109,8 +109,8 @@ namespace deadbuild
                 // method sets it back to false.
                 if (astar.pathnotfound)
                 {
-                    Target.X = astar.TargetX;
-                    Target.Y = astar.TargetY;
+                    Target.X = astar.TargetX * 32;
+                    Target.Y = astar.TargetY * 32;
                     pathnotfound = true;
                 }
                 moveleft = astar.moveleft;
@@ -640,6 +640,7 @@ namespace deadbuild
                 damage = 75;
                 ai = 2;
                 fightai = 2;
+                attackspeed = 1;
             }
             if(id2 == 15)
             {
@@ -669,6 +670,7 @@ namespace deadbuild
                 damage = 30;
                 ai = 2;
                 fightai = 2;
+                attackspeed = 1;
             }
             if (id2 == 18)
             {

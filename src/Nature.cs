@@ -73,10 +73,10 @@ namespace deadbuild
                 {
                     selected[c] = false;
                 }
-                // Runs once per object: the first time a tree (ids 1 to 10) drops below 90 wood,
+                // Runs once per object: the first time a tree (ids 1 to 9) drops below 90 wood,
                 // its rectangle shrinks from 64 to 32 high and moves down a tile. For example, Y
                 // 288 with height 64 becomes Y 320 with height 32.
-                if (id[c] > 0 && id[c] < 11 && wood[c] < 90 && doitonce[c] == false)
+                if (id[c] > 0 && id[c] < 10 && wood[c] < 90 && doitonce[c] == false)
                 {
                     doitonce[c] = true;
                     // Rect Y is still the upper tile here, so +1 addresses the tile the tree
@@ -219,10 +219,6 @@ namespace deadbuild
                 }
             }
         }
-        /// <summary>
-        /// Clears selected and clicked only indirectly: dead objects are deselected on the next
-        /// Update.
-        /// </summary>
         public void Reset()
         {
             //Resetoi ja resettaa kaiken
@@ -235,6 +231,8 @@ namespace deadbuild
                 elossa[c] = false;
                 doitonce[c] = false;
                 tuhoutumaton[c] = false;
+                selected[c] = false;
+                clicked[c] = false;
             }
             Game1.NatureLkm = 0;
         }

@@ -269,8 +269,8 @@ namespace deadbuild
                     // one.
                     if ((astar.pathnotfound))
                     {
-                        this.Target.X = astar.TargetX;
-                        this.Target.Y = astar.TargetY;
+                        this.Target.X = astar.TargetX * 32;
+                        this.Target.Y = astar.TargetY * 32;
                     }
                     this.moveleft = astar.moveleft;
                     this.moveright = astar.moveright;
@@ -289,8 +289,8 @@ namespace deadbuild
                                 1.0f, this.move, tilemap);
                     if ((airoad.pathnotfound))
                     {
-                        this.Target.X = airoad.TargetX;
-                        this.Target.Y = airoad.TargetY;
+                        this.Target.X = airoad.TargetX * 32;
+                        this.Target.Y = airoad.TargetY * 32;
                     }
                     this.moveleft = airoad.moveleft;
                     this.moveright = airoad.moveright;
@@ -1640,7 +1640,7 @@ namespace deadbuild
             }
             else
             {
-                spriteBatch.Draw(minimarks, stop, new Rectangle(0, 0, 32, 32), Color.LightGray);
+                spriteBatch.Draw(minimarks, stop, new Rectangle(32, 0, 32, 32), Color.LightGray);
             }
         }
 

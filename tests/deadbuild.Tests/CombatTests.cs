@@ -98,6 +98,26 @@ namespace deadbuild.Tests
         }
 
         [Fact]
+        public void WalledInWalkerGoesToTheNearestTileAndHitsTheBuildingThereOnceASecond()
+        {
+            World w = Field();
+            for (int k = 8; k <= 14; k++)
+                w.tilemap.overlay[8, k] = w.tilemap.overlay[14, k] = w.tilemap.overlay[k, 8] = w.tilemap.overlay[k, 14] = 30;
+            w.tilemap.overlay[11, 14] = 0;
+            w.buildings.MakeBuilding(14, new Vector2(14 * 32, 11 * 32), true, false, Game1.color);
+            Monster m = w.monster[0];
+            m.MakeMonster(16, 0, new Vector2(10 * 32, 11 * 32), new Vector2(30 * 32, 11 * 32), w.airoad[100], w.astar[100], w.Rand);
+            for (int t = 0; t < 300; t++)
+            {
+                w.Step(20 + t / 60f);
+                // It gives up on its second frame and heads for the tile it chose on its third.
+                if (t == 2) Assert.True(m.Position.X > 10 * 32);
+            }
+            Assert.Equal(new Vector2(13, 11), m.TilePosition);
+            Assert.True(w.buildings.elossa[0] && w.buildings.hp[0] < w.buildings.maxhp[0]);
+        }
+
+        [Fact]
         public void ShotAtAGoneTargetDoesNothingAndSlotsWrap()
         {
             World w = Field();

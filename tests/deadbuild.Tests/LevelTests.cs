@@ -178,6 +178,14 @@ namespace deadbuild.Tests
             w.villager[1].move = true;
             for (int f = 0; f < 6000 && Game1.wood <= wood; f++) w.Step(10 + f / 60f);
             Assert.True(Game1.wood > wood);
+
+            // A one-tile log (id 10) cut below 90 wood leaves the tile under it alone.
+            int log = Game1.NatureLkm++;
+            w.nature.MakeObject(2, 2, 10, log);
+            w.tilemap.overlay[3, 2] = 0;
+            w.nature.wood[log] = 80;
+            w.nature.Update(w.input, w.tilemap, w.villager);
+            Assert.Equal(0, w.tilemap.overlay[3, 2]);
         }
     }
 }
