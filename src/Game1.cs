@@ -1865,8 +1865,8 @@ if (tilemap.Wave[tilemap.Days, tilemap.id] > 0 || buildings.NoFogRes)
 {
 // Skulls are placed on the minimap at 222 + x/16 and 670 + y/16. Spawn ids below 10 use the fixed
 // spawn point and 10 or more use the roaming one. NoFogRes shows both.
-if(tilemap.id < 10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPosition1.X / 16, (int)(760 - 90) + (int)tilemap.SpawnPosition1.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
-if(tilemap.id >=10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPositionRoam1.X / 16, (int)(760 - 90) + (int)tilemap.SpawnPositionRoam1.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
+if(tilemap.id < 10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPosition1.X / 16, 760 - 90 + (int)tilemap.SpawnPosition1.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
+if(tilemap.id >=10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPositionRoam1.X / 16, 760 - 90 + (int)tilemap.SpawnPositionRoam1.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
 
 }
 }
@@ -1874,16 +1874,16 @@ if (tilemap.Wave2_ || buildings.NoFogRes) {
 //Wave 2
 if (tilemap.Wave2[tilemap.Days, tilemap.id2] > 0 || buildings.NoFogRes)
 {
-if(tilemap.id2 < 10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPosition2.X / 16, (int)(760 - 90) + (int)tilemap.SpawnPosition2.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
-if(tilemap.id2 >=10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPositionRoam2.X / 16, (int)(760 - 90) + (int)tilemap.SpawnPositionRoam2.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
+if(tilemap.id2 < 10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPosition2.X / 16, 760 - 90 + (int)tilemap.SpawnPosition2.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
+if(tilemap.id2 >=10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPositionRoam2.X / 16, 760 - 90 + (int)tilemap.SpawnPositionRoam2.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
 }
 }
 if (tilemap.Wave3_ || buildings.NoFogRes) {
 //Wave 3
 if (tilemap.Wave3[tilemap.Days, tilemap.id3] > 0 || buildings.NoFogRes)
 {
-if(tilemap.id3 < 10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPosition3.X / 16, (int)(760 - 90) + (int)tilemap.SpawnPosition3.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
-if(tilemap.id3 >=10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPositionRoam3.X / 16, (int)(760 - 90) + (int)tilemap.SpawnPositionRoam3.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
+if(tilemap.id3 < 10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPosition3.X / 16, 760 - 90 + (int)tilemap.SpawnPosition3.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
+if(tilemap.id3 >=10 || buildings.NoFogRes)spriteBatch.Draw(skull, new Rectangle(222 + (int)tilemap.SpawnPositionRoam3.X / 16, 760 - 90 + (int)tilemap.SpawnPositionRoam3.Y / 16, 10, 10), new Rectangle(tilemap.frame * 10, 0, 10, 10), Color.White);
 }
 }
 //captain
@@ -1899,7 +1899,7 @@ spriteBatch.DrawString(ArialSmall, "" + (int)rock, new Vector2(350, 10), Color.W
 spriteBatch.DrawString(ArialSmall, "" + (int)crystal, new Vector2(425, 10), Color.White);
 if (population < maxpopulation) spriteBatch.DrawString(ArialSmall, (int)population + "/" + (int)maxpopulation, new Vector2(500, 10), Color.White);
 if (population >= maxpopulation) spriteBatch.DrawString(ArialSmall, (int)population + "/" + (int)maxpopulation, new Vector2(500, 10), Color.Red);
-spriteBatch.DrawString(ArialSmall, "Idle:" + (int)idle + " (Z)", new Vector2(575, 10), Color.White);
+spriteBatch.DrawString(ArialSmall, "Idle:" + idle + " (Z)", new Vector2(575, 10), Color.White);
 if(!tilemap.night)spriteBatch.DrawString(ArialSmall, "Day:" + (int)(tilemap.DayTime - tilemap.Time)+"(seconds)", new Vector2(640, 10), Color.White);
 else spriteBatch.DrawString(ArialSmall, "Night:" + (int)(tilemap.NightTime - tilemap.Time) + "(seconds)", new Vector2(640, 10), Color.White);
 // The 32-second mark is matched on the truncated remaining day time. Sec30 makes the sound play

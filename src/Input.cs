@@ -43,7 +43,7 @@ namespace deadbuild
             // ScrollWheelValue adds up over the whole run, so this is a total zoom factor and not
             // a per-frame change; for example, 120 gives 1.12 and -120 gives 0.88, and about -1000
             // or lower gives zero or a negative value.
-            mousescroll = (float)mouse.ScrollWheelValue * 0.001f + 1;
+            mousescroll = mouse.ScrollWheelValue * 0.001f + 1;
 
             // if first point X lesser than second X
             if (X < X2)

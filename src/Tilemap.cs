@@ -562,9 +562,9 @@ namespace deadbuild
                 {
                     // Spawn positions are in pixels, one 32-pixel tile per step. Row 39 is the
                     // bottom edge.
-                    SpawnPositionRoam1 = new Vector2((int)Rand.Next(0, 39) * 32, 1);
-                    SpawnPositionRoam2 = new Vector2(32, (int)Rand.Next(0, 39) * 32);
-                    SpawnPositionRoam3 = new Vector2((int)Rand.Next(10, 39) * 32, 32 * 39);
+                    SpawnPositionRoam1 = new Vector2(Rand.Next(0, 39) * 32, 1);
+                    SpawnPositionRoam2 = new Vector2(32, Rand.Next(0, 39) * 32);
+                    SpawnPositionRoam3 = new Vector2(Rand.Next(10, 39) * 32, 32 * 39);
                 }
                 
             }
@@ -700,9 +700,7 @@ namespace deadbuild
             #region ## level99
             if (level == 99)
             {
-                // The tile position compares equal to (19, 5). The expression 32f / 32f cancels
-                // out.
-                if (villager[0].TilePosition == new Vector2(19*32f / 32f, 5 * 32f / 32f)) Game1.lockcamera = false;
+                if (villager[0].TilePosition == new Vector2(19, 5)) Game1.lockcamera = false;
 
                 if (villager[0].Rect.Intersects(new Rectangle(18*32, 5 * 32, 128, 96)))
                 {

@@ -167,7 +167,7 @@ namespace deadbuild
             {
                 selected = true;
             }
-            else if (input.MouseRectScreen.Intersects(new Rectangle((int)212, (int)668, (int)600, (int)100)))
+            else if (input.MouseRectScreen.Intersects(new Rectangle(212, 668, 600, 100)))
             {
             }
             else if (input.LeftMouseDown() && !buildings.buildmenu)
@@ -220,7 +220,7 @@ namespace deadbuild
                 int last = first + 50;
                 for (int i = first; i < last; i++)
                 {
-                    particleEngine[i].MakeEmmiter((float)(Rand.Next(0, 20) * 0.1f), 0.0f, (float)(0.1f), (float)(Rand.Next(0, 613) * 0.01f), Position, new Color(215, 5, 15, Rand.Next(0, 255)), Color.White, new Vector2(Rand.Next(1, 5), Rand.Next(1, 5)), new Vector2(Rand.Next(2, 4), Rand.Next(2, 4)), (float)25.0f, 1, false, 0.0f, false);
+                    particleEngine[i].MakeEmmiter(Rand.Next(0, 20) * 0.1f, 0.0f, 0.1f, Rand.Next(0, 613) * 0.01f, Position, new Color(215, 5, 15, Rand.Next(0, 255)), Color.White, new Vector2(Rand.Next(1, 5), Rand.Next(1, 5)), new Vector2(Rand.Next(2, 4), Rand.Next(2, 4)), 25.0f, 1, false, 0.0f, false);
                 }
             }
 
@@ -229,7 +229,7 @@ namespace deadbuild
             if (buildings.tehdaan[0] == 14 && buildings.making[0] && !elossa && id > 3 && id <= 6)
             {
                 int i = Game1.ParticlesLkm;
-                particleEngine[i].MakeEmmiter((float)(Rand.Next(0, 20) * 0.1f), (float)(0.35f), (float)(0.1f), (float)(Rand.Next(0, 613) * 0.01f), new Vector2(Position.X + 16, Position.Y + 16), new Color(215, 215, 15, Rand.Next(0, 205)), Color.Aqua, new Vector2(Rand.Next(1, 5), Rand.Next(1, 5)), new Vector2(Rand.Next(0, 3), Rand.Next(0, 3)), (int)Rand.Next(2, 4), (int)1, (bool)true, (float)(Rand.Next(5, 15) * 0.01f), false);
+                particleEngine[i].MakeEmmiter(Rand.Next(0, 20) * 0.1f, 0.35f, 0.1f, Rand.Next(0, 613) * 0.01f, new Vector2(Position.X + 16, Position.Y + 16), new Color(215, 215, 15, Rand.Next(0, 205)), Color.Aqua, new Vector2(Rand.Next(1, 5), Rand.Next(1, 5)), new Vector2(Rand.Next(0, 3), Rand.Next(0, 3)), Rand.Next(2, 4), 1, true, Rand.Next(5, 15) * 0.01f, false);
             }
 
 
@@ -516,11 +516,11 @@ namespace deadbuild
                     {
                         if (buildings.id[that] < 18)
                         {
-                            particleEngine[Game1.ParticlesLkm].MakeEmmiter((float)(Rand.Next(0, 10) * 0.1f), 0.0f, (float)(0.01f), (float)(Rand.Next(0, 613) * 0.01f), new Vector2(buildings.TilePos[that].X * 32 + 16, buildings.TilePos[that].Y * 32 + 16), new Color(75, 50, 30, Rand.Next(0, 175)), Color.White, new Vector2((float)(Rand.Next(5, 8)), (float)(Rand.Next(5, 8))), new Vector2(Rand.Next(2, 4), Rand.Next(2, 4)), (float)5, 1, false, 0.0f, false);
+                            particleEngine[Game1.ParticlesLkm].MakeEmmiter(Rand.Next(0, 10) * 0.1f, 0.0f, 0.01f, Rand.Next(0, 613) * 0.01f, new Vector2(buildings.TilePos[that].X * 32 + 16, buildings.TilePos[that].Y * 32 + 16), new Color(75, 50, 30, Rand.Next(0, 175)), Color.White, new Vector2(Rand.Next(5, 8), Rand.Next(5, 8)), new Vector2(Rand.Next(2, 4), Rand.Next(2, 4)), 5, 1, false, 0.0f, false);
                         }
                         else
                         {
-                            particleEngine[Game1.ParticlesLkm].MakeEmmiter((float)(Rand.Next(0, 12) * 0.1f), 0.0f, (float)(0.01f), (float)(Rand.Next(0, 613) * 0.01f), new Vector2(Position.X + 7, Position.Y + 16), new Color(75, 50, 20, Rand.Next(0, 175)), Color.White, new Vector2((float)(Rand.Next(5, 12)), (float)(Rand.Next(5, 12))), new Vector2(Rand.Next(2, 4), Rand.Next(2, 4)), (float)5, 1, false, 0.0f, false);
+                            particleEngine[Game1.ParticlesLkm].MakeEmmiter(Rand.Next(0, 12) * 0.1f, 0.0f, 0.01f, Rand.Next(0, 613) * 0.01f, new Vector2(Position.X + 7, Position.Y + 16), new Color(75, 50, 20, Rand.Next(0, 175)), Color.White, new Vector2(Rand.Next(5, 12), Rand.Next(5, 12)), new Vector2(Rand.Next(2, 4), Rand.Next(2, 4)), 5, 1, false, 0.0f, false);
                         }
                     }
                 }
@@ -839,11 +839,11 @@ namespace deadbuild
                     {
                         if (nature.id[i] > 0 && nature.id[i] <= 10 && nature.elossa[i])
                         {
-                            WoodNear = new Vector2((float)(nature.Pos[i].X * 32), (float)(nature.Pos[i].Y * 32)) - Position;
+                            WoodNear = new Vector2(nature.Pos[i].X * 32, nature.Pos[i].Y * 32) - Position;
                             if (WoodNear.Length() < wooddist)
                             {
                                 wooddist = WoodNear.Length();
-                                Target = new Vector2((float)(nature.Pos[i].X * 32), (float)(nature.Pos[i].Y * 32));
+                                Target = new Vector2(nature.Pos[i].X * 32, nature.Pos[i].Y * 32);
                             }
                         }
                     }
@@ -858,11 +858,11 @@ namespace deadbuild
                     {
                         if (nature.id[i] > 10 && nature.id[i] <= 15 && nature.elossa[i])
                         {
-                            FoodNear = new Vector2((float)(nature.Pos[i].X * 32), (float)(nature.Pos[i].Y * 32)) - Position;
+                            FoodNear = new Vector2(nature.Pos[i].X * 32, nature.Pos[i].Y * 32) - Position;
                             if (FoodNear.Length() < fooddist)
                             {
                                 fooddist = FoodNear.Length();
-                                Target = new Vector2((float)(nature.Pos[i].X * 32), (float)(nature.Pos[i].Y * 32));
+                                Target = new Vector2(nature.Pos[i].X * 32, nature.Pos[i].Y * 32);
                             }
                         }
                     }
@@ -877,11 +877,11 @@ namespace deadbuild
                     {
                         if (nature.id[i] > 15 && nature.id[i] <= 20 && nature.elossa[i])
                         {
-                            RockNear = new Vector2((float)(nature.Pos[i].X * 32), (float)(nature.Pos[i].Y * 32)) - Position;
+                            RockNear = new Vector2(nature.Pos[i].X * 32, nature.Pos[i].Y * 32) - Position;
                             if (RockNear.Length() < rockdist)
                             {
                                 rockdist = RockNear.Length();
-                                Target = new Vector2((float)(nature.Pos[i].X * 32), (float)(nature.Pos[i].Y * 32));
+                                Target = new Vector2(nature.Pos[i].X * 32, nature.Pos[i].Y * 32);
                             }
                         }
                     }
@@ -1062,16 +1062,16 @@ namespace deadbuild
                         {
                             // The projectile kind depends on the hero. Id 6 fires two projectiles
                             // from different points.
-                            kudit[Game1.KutiLkm].MakeKuti(5, targetid, damage, armorpen, 5f, new Vector2(Position.X + 10, Position.Y + 16), new Vector2(monster[targetid].Position.X + 32, monster[targetid].Position.Y), 1, (int)1, 0, 1);
+                            kudit[Game1.KutiLkm].MakeKuti(5, targetid, damage, armorpen, 5f, new Vector2(Position.X + 10, Position.Y + 16), new Vector2(monster[targetid].Position.X + 32, monster[targetid].Position.Y), 1, 1, 0, 1);
                         }
                         if (id == 5)
                         {
-                            kudit[Game1.KutiLkm].MakeKuti(1, targetid, damage, armorpen, 5f, new Vector2(Position.X + 10, Position.Y + 16), new Vector2(monster[targetid].Position.X + 32, monster[targetid].Position.Y), 1, (int)1, 0, 1);
+                            kudit[Game1.KutiLkm].MakeKuti(1, targetid, damage, armorpen, 5f, new Vector2(Position.X + 10, Position.Y + 16), new Vector2(monster[targetid].Position.X + 32, monster[targetid].Position.Y), 1, 1, 0, 1);
                         }
                         if (id == 6)
                         {
-                            kudit[Game1.KutiLkm].MakeKuti(4, targetid, damage, armorpen, 5f, new Vector2(Position.X + 16, Position.Y + 20), monster[targetid].Position, 1, (int)1, 0, 1);
-                            kudit[Game1.KutiLkm].MakeKuti(4, targetid, damage, armorpen, 5f, new Vector2(Position.X + 5, Position.Y + 7), monster[targetid].Position, 1, (int)1, 0, 1);
+                            kudit[Game1.KutiLkm].MakeKuti(4, targetid, damage, armorpen, 5f, new Vector2(Position.X + 16, Position.Y + 20), monster[targetid].Position, 1, 1, 0, 1);
+                            kudit[Game1.KutiLkm].MakeKuti(4, targetid, damage, armorpen, 5f, new Vector2(Position.X + 5, Position.Y + 7), monster[targetid].Position, 1, 1, 0, 1);
                         }
                         heroframe = 0;
                         move = true;
@@ -1422,7 +1422,7 @@ namespace deadbuild
                 }
 
 
-                spriteBatch.Draw(icon, new Rectangle((int)Position.X - (int)16, (int)Position.Y, (int)16, (int)16), new Rectangle(16 * this.iconframe, (int)0, 16, (int)16), Color.White);
+                spriteBatch.Draw(icon, new Rectangle((int)Position.X - 16, (int)Position.Y, 16, 16), new Rectangle(16 * this.iconframe, 0, 16, 16), Color.White);
 
                 if (woodcutting)
                     spriteBatch.DrawString(Arial, "" + (int)wood, new Vector2(Position.X - 16, Position.Y + 16), Color.White);
@@ -1435,7 +1435,7 @@ namespace deadbuild
 
                 if ((selected) && (!hide))
                 {
-                    spriteBatch.Draw(select, new Rectangle((int)Position.X, (int)Position.Y, (int)24, (int)32), Color.White);
+                    spriteBatch.Draw(select, new Rectangle((int)Position.X, (int)Position.Y, 24, 32), Color.White);
                 }
             }
         }
