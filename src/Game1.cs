@@ -101,7 +101,7 @@ private bool showinfo;
 public static bool easy, medium;
 string build;
 int colorid;
-float asd;
+float caretframe;
 
 //tutorial colorite
 Rectangle help1, help2, help3, help4, help5, help6;
@@ -1577,12 +1577,12 @@ if (colorid == 3) spriteBatch.Draw(minimarks, ColorBlack, new Rectangle(192, 0, 
 if (colorid == 4) spriteBatch.Draw(minimarks, ColorGold, new Rectangle(192, 0, 32, 32), Color.White);
 if (colorid == 5) spriteBatch.Draw(minimarks, ColorPink, new Rectangle(192, 0, 32, 32), Color.White);
 // The name-entry caret shows for the second half of a 30-frame cycle.
-if (asd > 15) {
+if (caretframe > 15) {
 spriteBatch.DrawString(Arial, "NAME:" + name+"|", new Vector2(455, 250), Color.White);
-if (asd > 30) asd = 0;
+if (caretframe > 30) caretframe = 0;
 }
 else spriteBatch.DrawString(Arial, "NAME:" + name, new Vector2(455, 250), Color.White);
-asd++;
+caretframe++;
 Rectangle darFRect = new Rectangle(375, 300, 100, 150);
 Rectangle magFRect = new Rectangle(475, 300, 100, 150);
 Rectangle rngFRect = new Rectangle(575, 300, 100, 150);
@@ -1803,10 +1803,10 @@ b = s[0];
 }
 // Subtracting 48 turns an ASCII digit character into its value, which then picks its 30 px row in
 // nums. Only the first two characters are read.
-int asdf = a-48;
-int asdf2 = b-48;
-spriteBatch.Draw(nums,new Rectangle(740,ScreenHeight-40,20,30),new Rectangle(0,asdf*30,20,30),Color.White);
-spriteBatch.Draw(nums,new Rectangle(775,ScreenHeight-40,20,(int)DayY),new Rectangle(0,asdf2*30,20,(int)DayY),Color.White);
+int tens = a-48;
+int ones = b-48;
+spriteBatch.Draw(nums,new Rectangle(740,ScreenHeight-40,20,30),new Rectangle(0,tens*30,20,30),Color.White);
+spriteBatch.Draw(nums,new Rectangle(775,ScreenHeight-40,20,(int)DayY),new Rectangle(0,ones*30,20,(int)DayY),Color.White);
 }
 
 

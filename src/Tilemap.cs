@@ -181,15 +181,7 @@ namespace deadbuild
         }
         public bool txtinfo;
 
-        private int g = 0;
-        public int heroid {
-            get {
-                return g;
-            }
-            set {
-                g = value;
-            }
-        }
+        public int heroid;
         
         public void GenerateMap()
         {

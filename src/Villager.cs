@@ -67,7 +67,7 @@ namespace deadbuild
         /// Tile offset from the unit to building that. A length of exactly 1 means the unit stands
         /// right beside the building, not diagonally.
         /// </summary>
-        Vector2 AaaA;
+        Vector2 BuildingOffset;
         private bool newtree;
         private bool newbush;
         private bool newrock;
@@ -430,11 +430,11 @@ namespace deadbuild
 
                 if (that < 500 && buildings.elossa[that])
                 {
-                    AaaA = TilePosition - buildings.TilePos[that];
+                    BuildingOffset = TilePosition - buildings.TilePos[that];
 
                     // A construction site gains 0.1 build and 0.1 hp per update from each adjacent
                     // worker. The move flags are set only so the sprite faces the site.
-                    if (repairing && !buildings.buildingready[that] && idle && AaaA.Length() == 1)
+                    if (repairing && !buildings.buildingready[that] && idle && BuildingOffset.Length() == 1)
                     {
                         buildings.build[that] += 0.1f;
                         buildings.hp[that] += 0.1f;
@@ -488,7 +488,7 @@ namespace deadbuild
                         rakenna = true;
                     }
                     //Buildingien paikkaus
-                    else if (repairing && buildings.buildingready[that] && buildings.hp[that] < buildings.maxhp[that] && idle && AaaA.Length() == 1 && buildings.id[that] != 26 && Game1.wood > 0)
+                    else if (repairing && buildings.buildingready[that] && buildings.hp[that] < buildings.maxhp[that] && idle && BuildingOffset.Length() == 1 && buildings.id[that] != 26 && Game1.wood > 0)
                     {
                         Game1.wood = Game1.wood - 0.05f;
                         buildings.hp[that] += 0.1f;
@@ -904,11 +904,11 @@ namespace deadbuild
                 if (that < 500)
                 {
                     //upgraade
-                    Vector2 areaa = TilePosition - buildings.TilePos[that];
+                    Vector2 offset = TilePosition - buildings.TilePos[that];
                     // Joining needs the unit to be next to the finished building, the building
                     // level below 3, and a join order given. The unit is then removed with hp 0.
                     // upped suppresses the death effects.
-                    if (buildings.buildingready[that] && idle && areaa.Length() == 1 && elossa && buildings.level[that] < 3 && goupgrade && buildings.elossa[that])
+                    if (buildings.buildingready[that] && idle && offset.Length() == 1 && elossa && buildings.level[that] < 3 && goupgrade && buildings.elossa[that])
                     {
                         if (buildings.VillagerCount[that] < buildings.MaxVillager[that])
                         {
@@ -936,8 +936,8 @@ namespace deadbuild
                 }
 
                 //Upgrade
-                Vector2 areaa = TilePosition - buildings.TilePos[that];
-                if (buildings.buildingready[that] && idle && areaa.Length() == 1 && elossa && buildings.level[that] < 3 && buildings.elossa[that])
+                Vector2 offset = TilePosition - buildings.TilePos[that];
+                if (buildings.buildingready[that] && idle && offset.Length() == 1 && elossa && buildings.level[that] < 3 && buildings.elossa[that])
                 {
                     if (buildings.WarriorCount[that] < buildings.MaxWarrior[that])
                     {
@@ -973,8 +973,8 @@ namespace deadbuild
                 }
 
                 //upgraade
-                Vector2 aavm = TilePosition - buildings.TilePos[that];
-                if (buildings.buildingready[that] && idle && aavm.Length() == 1 && elossa && buildings.level[that] < 3 && buildings.elossa[that])
+                Vector2 offset = TilePosition - buildings.TilePos[that];
+                if (buildings.buildingready[that] && idle && offset.Length() == 1 && elossa && buildings.level[that] < 3 && buildings.elossa[that])
                 {
                     if (buildings.MageCount[that] < buildings.MaxMage[that])
                     {
@@ -1018,10 +1018,10 @@ namespace deadbuild
                 {
                     // Distances are measured between sprite centres, at a +12, +16 offset into the
                     // 24 x 32 frame.
-                    Vector2 whatever = new Vector2(Position.X + 12, Position.Y + 16);
-                    Vector2 whatever2 = new Vector2(monster[targetid].Position.X + 12, monster[targetid].Position.Y + 16);
-                    Vector2 whatever3 = whatever - whatever2;
-                    if (whatever3.Length() <= range && monster[targetid].elossa && havetarget)
+                    Vector2 center = new Vector2(Position.X + 12, Position.Y + 16);
+                    Vector2 targetCenter = new Vector2(monster[targetid].Position.X + 12, monster[targetid].Position.Y + 16);
+                    Vector2 distance = center - targetCenter;
+                    if (distance.Length() <= range && monster[targetid].elossa && havetarget)
                     {
                         Target = monster[targetid].Position;
                         move = false;
@@ -1034,7 +1034,7 @@ namespace deadbuild
                             shootanimation = true;
                         }
                     }
-                    else if (whatever3.Length() > range && monster[targetid].elossa && havetarget)
+                    else if (distance.Length() > range && monster[targetid].elossa && havetarget)
                     {
                         move = true;
                         Target = monster[targetid].Position;
@@ -1085,10 +1085,10 @@ namespace deadbuild
                     havetarget = false;
                     for (int i = 0; i < 100; i++)
                     {
-                        Vector2 whatever = new Vector2(Position.X + 12, Position.Y + 16);
-                        Vector2 whatever2 = new Vector2(monster[i].Position.X + 20, monster[i].Position.Y + 18);
-                        Vector2 whatever3 = whatever - whatever2;
-                        if (whatever3.Length() <= 100 && monster[i].elossa)
+                        Vector2 center = new Vector2(Position.X + 12, Position.Y + 16);
+                        Vector2 targetCenter = new Vector2(monster[i].Position.X + 20, monster[i].Position.Y + 18);
+                        Vector2 distance = center - targetCenter;
+                        if (distance.Length() <= 100 && monster[i].elossa)
                         {
                             Target = monster[i].Position;
                             targetid = i;
@@ -1307,7 +1307,7 @@ namespace deadbuild
 
                 if (Game1.proghelp)
                 {
-                    spriteBatch.DrawString(Arial, "T:" + that + "A:" + AaaA.Length(), new Vector2(Position.X, Position.Y - 30), Color.White);
+                    spriteBatch.DrawString(Arial, "T:" + that + "A:" + BuildingOffset.Length(), new Vector2(Position.X, Position.Y - 30), Color.White);
                 }
 
                 if (id == 1)
