@@ -267,7 +267,7 @@ namespace deadbuild
                                 this.speed, this.move, tilemap, false, false);
                     // If no path exists, the path finder's fallback target replaces the ordered
                     // one.
-                    if ((astar.pathnotfound))
+                    if (astar.pathnotfound)
                     {
                         this.Target.X = astar.TargetX * 32;
                         this.Target.Y = astar.TargetY * 32;
@@ -287,7 +287,7 @@ namespace deadbuild
                                 (int)this.Position.X, (int)this.Position.Y,
                                 (int)this.Target.X / 32, (int)this.Target.Y / 32,
                                 1.0f, this.move, tilemap);
-                    if ((airoad.pathnotfound))
+                    if (airoad.pathnotfound)
                     {
                         this.Target.X = airoad.TargetX * 32;
                         this.Target.Y = airoad.TargetY * 32;
@@ -1288,19 +1288,19 @@ namespace deadbuild
                     frames = 0;
                 }
 
-                if ((moveup))
+                if (moveup)
                 {
                     direction = 0;
                 }
-                else if ((moveright))
+                else if (moveright)
                 {
                     direction = 1;
                 }
-                else if ((movedown))
+                else if (movedown)
                 {
                     direction = 2;
                 }
-                else if ((moveleft))
+                else if (moveleft)
                 {
                     direction = 3;
                 }
