@@ -260,10 +260,10 @@ namespace deadbuild
                 {
                     for (int x = startx; x < startx + 12; x++)
                     {
-                        int num = overlay[y, x];
-                        if (num > 0 && num < 30 && NatureI < 1000)
+                        int natureid = overlay[y, x];
+                        if (natureid > 0 && natureid < 30 && NatureI < 1000)
                         {
-                            nature.MakeObject(x, y, num, NatureI);
+                            nature.MakeObject(x, y, natureid, NatureI);
                             NatureI++;
                         }
                     }
